@@ -103,6 +103,14 @@ namespace VL.Core
     }
 
     public enum SymbolSmell { Hidden, Internal }
+
+    /// <summary>Not a host type: the Create and CreateDefault that each stand-in library node has.
+    /// Stand-in nodes are plain mutable classes whose Update hands back the node itself.</summary>
+    public abstract class StandInNode<T> where T : new()
+    {
+        public static T Create(NodeContext context) => new T();
+        public static T CreateDefault() => new T();
+    }
 }
 
 namespace VL.Core.AdaptiveGraphs

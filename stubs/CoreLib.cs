@@ -41,14 +41,11 @@ namespace _CoreLibBasics_.Color.RGBA
 namespace _CoreLibBasics_.Control
 {
     /// <summary>Runs a custom region, catching what it throws; the region keeps its last good outputs.</summary>
-    public sealed class Try_NXr6u6gowSzLvQTfp53h2q : IDisposable
+    public sealed class Try_NXr6u6gowSzLvQTfp53h2q : StandInNode<Try_NXr6u6gowSzLvQTfp53h2q>, IDisposable
     {
         CustomRegion region;
         object state;
         bool created;
-
-        public static Try_NXr6u6gowSzLvQTfp53h2q Create(NodeContext context) => new Try_NXr6u6gowSzLvQTfp53h2q();
-        public static Try_NXr6u6gowSzLvQTfp53h2q CreateDefault() => new Try_NXr6u6gowSzLvQTfp53h2q();
 
         /// <summary>Creates the patch on the first update (or when forced), then updates it.
         /// enterTry is taken and not used here.</summary>
@@ -119,10 +116,8 @@ namespace _VL_Collections_.Collections.Spread
     }
 
     /// <summary>Count values spread over a width around a center.</summary>
-    public sealed class LinearSpread_UXyN8H5ad7xPndIfMqu94V
+    public sealed class LinearSpread_UXyN8H5ad7xPndIfMqu94V : StandInNode<LinearSpread_UXyN8H5ad7xPndIfMqu94V>
     {
-        public static LinearSpread_UXyN8H5ad7xPndIfMqu94V Create(NodeContext context) => new LinearSpread_UXyN8H5ad7xPndIfMqu94V();
-
         /// <summary>Centered: from center - width/2 to center + width/2, both ends included, moved by phase x width.</summary>
         public LinearSpread_UXyN8H5ad7xPndIfMqu94V Update(float center, float width, LinearSpreadAlignment alignment, float phase, int count, out Spread<float> output)
         {

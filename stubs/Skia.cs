@@ -82,31 +82,20 @@ namespace _VL_Skia_.Graphics.Skia
         }
     }
 
-    /// <summary>Draws its layers in order; nothing when not enabled.</summary>
-    public sealed class Group_Spectral_R3dTESX62CMMHp8R1KPp2g
+    /// <summary>Not a host type: the Update both group nodes share. It draws the layers in order,
+    /// and nothing when not enabled.</summary>
+    public abstract class GroupNode<T> : StandInNode<T> where T : GroupNode<T>, new()
     {
-        public static Group_Spectral_R3dTESX62CMMHp8R1KPp2g Create(NodeContext context) => new Group_Spectral_R3dTESX62CMMHp8R1KPp2g();
-        public static Group_Spectral_R3dTESX62CMMHp8R1KPp2g CreateDefault() => new Group_Spectral_R3dTESX62CMMHp8R1KPp2g();
-
-        public Group_Spectral_R3dTESX62CMMHp8R1KPp2g Update(IEnumerable<ILayer> layers, bool debug, bool enabled, out ILayer output)
+        public T Update(IEnumerable<ILayer> layers, bool debug, bool enabled, out ILayer output)
         {
             output = new GroupLayer(layers, enabled);
-            return this;
+            return (T)this;
         }
     }
 
-    /// <summary>Draws its layers in order; nothing when not enabled.</summary>
-    public sealed class Group_TKtMtIW1WMIOfh4AlYkjTy
-    {
-        public static Group_TKtMtIW1WMIOfh4AlYkjTy Create(NodeContext context) => new Group_TKtMtIW1WMIOfh4AlYkjTy();
-        public static Group_TKtMtIW1WMIOfh4AlYkjTy CreateDefault() => new Group_TKtMtIW1WMIOfh4AlYkjTy();
+    public sealed class Group_Spectral_R3dTESX62CMMHp8R1KPp2g : GroupNode<Group_Spectral_R3dTESX62CMMHp8R1KPp2g> { }
 
-        public Group_TKtMtIW1WMIOfh4AlYkjTy Update(IEnumerable<ILayer> layers, bool debug, bool enabled, out ILayer output)
-        {
-            output = new GroupLayer(layers, enabled);
-            return this;
-        }
-    }
+    public sealed class Group_TKtMtIW1WMIOfh4AlYkjTy : GroupNode<Group_TKtMtIW1WMIOfh4AlYkjTy> { }
 }
 
 namespace _VL_Skia_.Graphics.Skia.Layer
@@ -121,11 +110,8 @@ namespace _VL_Skia_.Graphics.Skia.Layer
 namespace _VL_Skia_.Graphics.Skia.Transform
 {
     /// <summary>Draws its input scaled, then rotated (in turns), then moved.</summary>
-    public sealed class TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b
+    public sealed class TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b : StandInNode<TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b>
     {
-        public static TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b Create(NodeContext context) => new TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b();
-        public static TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b CreateDefault() => new TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b();
-
         public TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b Update(ILayer input, Vector2 scaling, float rotation, Vector2 translation, out ILayer output)
         {
             output = new TransformLayer(input, scaling, rotation, translation);
@@ -150,11 +136,8 @@ namespace _VL_Skia_.Graphics.Skia.Transform
 namespace _VL_Skia_.Graphics.Skia.Layers
 {
     /// <summary>A line from A to B.</summary>
-    public sealed class Line_C
+    public sealed class Line_C : StandInNode<Line_C>
     {
-        public static Line_C Create(NodeContext context) => new Line_C();
-        public static Line_C CreateDefault() => new Line_C();
-
         public Line_C Update(Vector2 a, Vector2 b, SkiaPaint_R paint, bool enabled, out ILayer output)
         {
             output = new LineLayer(a, b, paint, enabled);
@@ -173,10 +156,8 @@ namespace _VL_Skia_.Graphics.Skia.Layers
     }
 
     /// <summary>A rectangle over the given bounds.</summary>
-    public sealed class Rectangle_Bounds_C
+    public sealed class Rectangle_Bounds_C : StandInNode<Rectangle_Bounds_C>
     {
-        public static Rectangle_Bounds_C Create(NodeContext context) => new Rectangle_Bounds_C();
-
         public Rectangle_Bounds_C Update(RectangleF bounds, SkiaPaint_R paint, bool enabled, out ILayer output)
         {
             output = new RectangleLayer(bounds, paint, enabled);
@@ -195,11 +176,8 @@ namespace _VL_Skia_.Graphics.Skia.Layers
     }
 
     /// <summary>Bounds from a position, a size and the anchor that lies at the position.</summary>
-    public sealed class Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV
+    public sealed class Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV : StandInNode<Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV>
     {
-        public static Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV Create(NodeContext context) => new Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV();
-        public static Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV CreateDefault() => new Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV();
-
         public Rectangle_Join_Cached_ENoL3X8ZIssLabrBHsC4CV Update(Vector2 position, Vector2 size, RectangleAnchor anchor, out RectangleF bounds)
         {
             // The anchors run row by row: column 0, 1, 2 is left, middle, right; row 0, 1, 2 top, middle, bottom.
@@ -224,10 +202,8 @@ namespace _VL_Skia_.Graphics.Skia.Layers
         }
     }
 
-    public sealed class DrawPath_B5wYA2D334kMvk12hQ0Bw9
+    public sealed class DrawPath_B5wYA2D334kMvk12hQ0Bw9 : StandInNode<DrawPath_B5wYA2D334kMvk12hQ0Bw9>
     {
-        public static DrawPath_B5wYA2D334kMvk12hQ0Bw9 Create(NodeContext context) => new DrawPath_B5wYA2D334kMvk12hQ0Bw9();
-
         public DrawPath_B5wYA2D334kMvk12hQ0Bw9 Update(SkiaSharp.SKPath path, SkiaPaint_R paint, bool enabled, out PathLayer_C output)
         {
             output = new PathLayer_C(path, paint, enabled);
@@ -238,11 +214,8 @@ namespace _VL_Skia_.Graphics.Skia.Layers
 
 namespace _VL_Skia_.Graphics.Skia.Paint
 {
-    public sealed class SetColor_ErmwE010oOSLqOYWImAOgN
+    public sealed class SetColor_ErmwE010oOSLqOYWImAOgN : StandInNode<SetColor_ErmwE010oOSLqOYWImAOgN>
     {
-        public static SetColor_ErmwE010oOSLqOYWImAOgN Create(NodeContext context) => new SetColor_ErmwE010oOSLqOYWImAOgN();
-        public static SetColor_ErmwE010oOSLqOYWImAOgN CreateDefault() => new SetColor_ErmwE010oOSLqOYWImAOgN();
-
         public SetColor_ErmwE010oOSLqOYWImAOgN Update(SkiaPaint_R input, Color4 color, out SkiaPaint_R output)
         {
             output = input with { Color = color };
@@ -251,11 +224,8 @@ namespace _VL_Skia_.Graphics.Skia.Paint
     }
 
     /// <summary>Makes the paint stroke its shapes.</summary>
-    public sealed class Stroke_ApdGyamrLDXOTiJpdyhyN9
+    public sealed class Stroke_ApdGyamrLDXOTiJpdyhyN9 : StandInNode<Stroke_ApdGyamrLDXOTiJpdyhyN9>
     {
-        public static Stroke_ApdGyamrLDXOTiJpdyhyN9 Create(NodeContext context) => new Stroke_ApdGyamrLDXOTiJpdyhyN9();
-        public static Stroke_ApdGyamrLDXOTiJpdyhyN9 CreateDefault() => new Stroke_ApdGyamrLDXOTiJpdyhyN9();
-
         public Stroke_ApdGyamrLDXOTiJpdyhyN9 Update(SkiaPaint_R input, Color4 color, float strokeWidth, SKStrokeJoin join, SKStrokeCap cap, float miter, out SkiaPaint_R output)
         {
             output = input with { IsStroke = true, Color = color, StrokeWidth = strokeWidth, StrokeJoin = join, StrokeCap = cap, StrokeMiter = miter };
@@ -263,11 +233,8 @@ namespace _VL_Skia_.Graphics.Skia.Paint
         }
     }
 
-    public sealed class SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv
+    public sealed class SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv : StandInNode<SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv>
     {
-        public static SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv Create(NodeContext context) => new SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv();
-        public static SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv CreateDefault() => new SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv();
-
         public SetPathEffect_HWBvwGcGA1bOuOoib2v9Rv Update(SkiaPaint_R input, SKPathEffect effect, out SkiaPaint_R output)
         {
             output = input with { PathEffect = effect };
@@ -279,14 +246,11 @@ namespace _VL_Skia_.Graphics.Skia.Paint
 namespace _VL_Skia_.Graphics.Skia.Paint.PathEffects
 {
     /// <summary>SkiaSharp's dash effect; the same intervals and phase keep the same effect.</summary>
-    public sealed class Dash_Tbb74q3oVnWNQnA8Ia99B2 : IDisposable
+    public sealed class Dash_Tbb74q3oVnWNQnA8Ia99B2 : StandInNode<Dash_Tbb74q3oVnWNQnA8Ia99B2>, IDisposable
     {
         float[] intervals;
         float phase;
         SKPathEffect effect;
-
-        public static Dash_Tbb74q3oVnWNQnA8Ia99B2 Create(NodeContext context) => new Dash_Tbb74q3oVnWNQnA8Ia99B2();
-        public static Dash_Tbb74q3oVnWNQnA8Ia99B2 CreateDefault() => new Dash_Tbb74q3oVnWNQnA8Ia99B2();
 
         public Dash_Tbb74q3oVnWNQnA8Ia99B2 Update(IEnumerable<float> intervals, float phase, out SKPathEffect output)
         {
@@ -309,14 +273,11 @@ namespace _VL_Skia_.Graphics.Skia.Text
 {
     /// <summary>Sets font and paragraph settings on a paint. The typeface comes from the family
     /// name through SkiaSharp; only top vertical alignment is laid out, and no helpers are drawn.</summary>
-    public sealed class FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN
+    public sealed class FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN : StandInNode<FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN>
     {
         string family;
         SKTypefaceStyle style;
         SKTypeface typeface;
-
-        public static FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN Create(NodeContext context) => new FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN();
-        public static FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN CreateDefault() => new FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN();
 
         public FontAndParagraph_HsZhLZKEOOGP7Xiftx1SLN Update(SkiaPaint_R input, FontList family, SKTypefaceStyle style, float size, Color4 color,
             float lineHeightInEm, SKTextAlign horizontal, VerticalTextAlignment vertical, bool showHelpers, out SkiaPaint_R output)

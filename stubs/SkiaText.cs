@@ -14,12 +14,9 @@ using _VL_Skia_.Graphics.Skia;
 
 namespace _VL_Skia_.Graphics.Skia.Layers.Text
 {
-    public sealed class Text_IDhaSC7EQyYLRW7vKwiIIb
+    public sealed class Text_IDhaSC7EQyYLRW7vKwiIIb : StandInNode<Text_IDhaSC7EQyYLRW7vKwiIIb>
     {
         Spread<Vector2> baselines;
-
-        public static Text_IDhaSC7EQyYLRW7vKwiIIb Create(NodeContext context) => new Text_IDhaSC7EQyYLRW7vKwiIIb();
-        public static Text_IDhaSC7EQyYLRW7vKwiIIb CreateDefault() => new Text_IDhaSC7EQyYLRW7vKwiIIb();
 
         /// <summary>Lays the text out line by line; baselines holds each line's start on its baseline.</summary>
         public Text_IDhaSC7EQyYLRW7vKwiIIb Update(Vector2 position, Vector2 size, RectangleAnchor anchor, string text, SkiaPaint_R paint, bool enabled,
