@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Stride.Core.Mathematics;
 using VL.Core;
 using VL.Lib.Collections;
@@ -104,7 +105,12 @@ namespace VL.AppServices.CompilerServices.Intrinsics
             hasInputs = true;
         }
 
-        public void DisposeOutputs() => CompilationHelper.ShieldedDisposeForManagedFields(Outputs);
+        public void DisposeOutputs()
+        {
+            var outputs = (ITuple)Outputs;
+            for (int i = 0; i < outputs.Length; i++)
+                CompilationHelper.ShieldedDisposeForManagedFields(outputs[i]);
+        }
 
         public void Dispose() => CompilationHelper.ShieldedDisposeForManagedFields(State);
     }
