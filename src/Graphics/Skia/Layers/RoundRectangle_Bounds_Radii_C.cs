@@ -1,4 +1,3 @@
-using System;
 using SkiaSharp;
 using Stride.Core.Mathematics;
 using VL.Lib.Collections;
