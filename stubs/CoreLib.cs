@@ -86,7 +86,6 @@ namespace _CoreLibBasics_.Control
         void DisposeState()
         {
             region.PatchDisposer(state, region.InputValues);
-            VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(state);
             state = null;
             created = false;
         }

@@ -194,8 +194,8 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
             try_customRegion_DXOVcC5rA5EN1DyTpMU3ms.PatchDisposer = (stateInput_55, inputs_56) =>
             {
                 using var __frame_57 = try_fallback___41.MakeCurrentIfNone();
-                // Restoring the state on disposal lets the DrawPath node inside it be released.
-                global::VL.AppServices.CompilationHelper.Restore<__KkxASWrroOuPWFABXS7Gyo>(stateInput_55, nc_7);
+                // The state is restored and disposed, which releases the DrawPath node inside it.
+                using var state_p_CRgsxd7zyHcOkeHru1Fa4z = global::VL.AppServices.CompilationHelper.Restore<__KkxASWrroOuPWFABXS7Gyo>(stateInput_55, nc_7);
             };
             try_customRegion_DXOVcC5rA5EN1DyTpMU3ms.PatchCreator = (global::System.Collections.Generic.IReadOnlyList<object> initialInputs_58, out object stateOutput_59, out global::VL.Lib.Collections.Spread<object> initialOutputs_60) =>
             {
