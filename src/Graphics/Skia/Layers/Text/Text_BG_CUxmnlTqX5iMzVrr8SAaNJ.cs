@@ -75,8 +75,8 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers.Text
             public static Text_BG_CUxmnlTqX5iMzVrr8SAaNJ Create(VL.Core.NodeContext Node_Context)
             {
                 Node_Context = Node_Context.WithDefinitionId("GLXh8XFyKsQOWYYQSudpil", "CUurdkCdR6nMzKng7DVfJQ");
-                var Sys_Object = new Text_BG_CUxmnlTqX5iMzVrr8SAaNJ(Node_Context, VL.Core.PatchedObject.NewIdentity());
-                return Sys_Object.__Create__(Node_Context);
+                var instance = new Text_BG_CUxmnlTqX5iMzVrr8SAaNJ(Node_Context, VL.Core.PatchedObject.NewIdentity());
+                return instance.__Create__(Node_Context);
             }
             [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)10)]
             [VL.Core.CompilerServices.CreateDefaultAttribute]
@@ -90,9 +90,9 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers.Text
                 if (__instanceBeingConstructed__ is object) return VL.AppServices.CompilationHelper.ReportRecursive( __instanceBeingConstructed__);
                 try
                 {
-                    var Sys_Object = new Text_BG_CUxmnlTqX5iMzVrr8SAaNJ(VL.Core.NodeContext.CurrentRoot.WithDefinitionId("GLXh8XFyKsQOWYYQSudpil", "CUurdkCdR6nMzKng7DVfJQ"), VL.Core.PatchedObject.NewIdentity());
-                    __instanceBeingConstructed__ = Sys_Object;
-                    return Sys_Object.__CreateDefault__();
+                    var instance = new Text_BG_CUxmnlTqX5iMzVrr8SAaNJ(VL.Core.NodeContext.CurrentRoot.WithDefinitionId("GLXh8XFyKsQOWYYQSudpil", "CUurdkCdR6nMzKng7DVfJQ"), VL.Core.PatchedObject.NewIdentity());
+                    __instanceBeingConstructed__ = instance;
+                    return instance.__CreateDefault__();
                 } finally {
                 __instanceBeingConstructed__ = null;
                 }
@@ -132,7 +132,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers.Text
                 text = text.Update(Position_In, __v_Nc9it5KlmMsOWY2pkfS6tW, __v_RVPvfHsIK6uN8TDMX554Nr, Text_In, textPaint, true, out textLayer, out textPositions);
 
                 var cache = __cache_JdMM9bmT3b1L6JoY0MKrPm;
-                if ((object)cache == null)
+                if (cache is null)
                 {
                     // Until the first computation, the cache holds an empty rectangle spread and a
                     // default vector. These are replaced before they are read, because the first
@@ -188,7 +188,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers.Text
                         // the number of background rectangles.
                         if (!iterator.MoveNext<__D4xEycymAieQRvpbr87YdH>(out state))
                         {
-                            iterator.Add((object)(state = new __D4xEycymAieQRvpbr87YdH()));
+                            iterator.Add(state = new __D4xEycymAieQRvpbr87YdH());
                             state.__p_IOQ7LtjWySIQR6LcR9iCL7 = global::_VL_Skia_.Graphics.Skia.Layers.Rectangle_Bounds_C.Create(context.CreateSubContext("GLXh8XFyKsQOWYYQSudpil", "IOE2VhzIlABTH5QiH4nIL5"));
                         }
                         var rectangle = state.__p_IOQ7LtjWySIQR6LcR9iCL7;
@@ -211,7 +211,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers.Text
                         }
                         // Every state visited this frame must be reported. The commit below keeps
                         // only these.
-                        iterator.Update((object)state);
+                        iterator.Update(state);
                         bgLayerBuilder.Add(rectLayer);
                     }
                 }
@@ -355,13 +355,13 @@ try
 }
 finally
 {
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_FGBPx1JwVPlO4Hpf8WtAq8);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_JlJK8Ty3sz2N4OoULTsSBQ);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_OPK4s5w9rjkQFk2B14mEr5);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_VHqu0BPcmf8O88SOrhHRpK);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_Ro7fMAXH2byMFwrieViVFm);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__loop_RM8XBwaIuewPckxG8fdXHd);;
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__cache_JdMM9bmT3b1L6JoY0MKrPm);;
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_FGBPx1JwVPlO4Hpf8WtAq8);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_JlJK8Ty3sz2N4OoULTsSBQ);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_OPK4s5w9rjkQFk2B14mEr5);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_VHqu0BPcmf8O88SOrhHRpK);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_Ro7fMAXH2byMFwrieViVFm);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__loop_RM8XBwaIuewPckxG8fdXHd);
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__cache_JdMM9bmT3b1L6JoY0MKrPm);
 }
 }
 
@@ -520,7 +520,7 @@ this.__p_IOQ7LtjWySIQR6LcR9iCL7=other.__p_IOQ7LtjWySIQR6LcR9iCL7;
 }
 void System.IDisposable.Dispose()
 {
-VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_IOQ7LtjWySIQR6LcR9iCL7);;
+VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(__p_IOQ7LtjWySIQR6LcR9iCL7);
 }
 }
 }
