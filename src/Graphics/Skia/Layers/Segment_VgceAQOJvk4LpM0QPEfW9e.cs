@@ -58,11 +58,11 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
                 var state_cache_S6COqL6drLYOEaNviyEFI2 = (global::VL.AppServices.CompilationHelper.Restore<__AwiT9ZEdxjUOjWCR87X28Z>(cache_S6COqL6drLYOEaNviyEFI2.State, nc_7) ?? new __AwiT9ZEdxjUOjWCR87X28Z{__cp_BOkpZFBIJE9QDJZhJMY6u9 = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<global::Stride.Core.Mathematics.Vector2>(), __pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ = null});
                 var center_F07eDgB4hzWZNZ5QNFKP6O = slot_UYUJBHzMcRCLTkpzGJyBrD;
                 // Both components are the outer radius, giving a circle rather than an ellipse.
-                _CoreLibBasics_._2D.Vector2._Operations_.Vector_Join(Outer_Radius_In, Outer_Radius_In, out var circleSpread_IA5Oxke0oCNQXE5e2rsGug);
+                _CoreLibBasics_._2D.Vector2._Operations_.Vector_Join(Outer_Radius_In, Outer_Radius_In, out var size_IA5Oxke0oCNQXE5e2rsGug);
                 // The sweep always starts at angle 0. Any turning of the slice comes from Phase in
                 // the transform.
                 var startAngle_DXGwXC7R9WKNrzm4HM8Mkc = 0f;
-                global::_VL_Addons_Skia_.Graphics.Skia.Layers.Segment._Operations_.CircleSpread(center_F07eDgB4hzWZNZ5QNFKP6O, circleSpread_IA5Oxke0oCNQXE5e2rsGug, Factor_In, startAngle_DXGwXC7R9WKNrzm4HM8Mkc, Resolution_In, out var circleSpread_6whpiZkiVNwLU4AmPFZi1I);
+                global::_VL_Addons_Skia_.Graphics.Skia.Layers.Segment._Operations_.CircleSpread(center_F07eDgB4hzWZNZ5QNFKP6O, size_IA5Oxke0oCNQXE5e2rsGug, Factor_In, startAngle_DXGwXC7R9WKNrzm4HM8Mkc, Resolution_In, out var circleSpread_6whpiZkiVNwLU4AmPFZi1I);
                 // Fraction used to pull each outer point toward the center: t = 1 - 2 * inner /
                 // outer. For example, outer 1 and inner 0.25 give t = 0.5, so each inner point
                 // sits halfway between the center and its outer point.
@@ -82,11 +82,11 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
                 // The builder is seeded with the inner-edge spread kept from the last rebuild,
                 // with an initial capacity of 16.
                 var builder_XxUUxfK8HqcM4YOZq5YPZb = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::Stride.Core.Mathematics.Vector2>(state_cache_S6COqL6drLYOEaNviyEFI2.__cp_BOkpZFBIJE9QDJZhJMY6u9, 16);
-                global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> circleSpread2_ZIaASDSu0gzQ5xOWppC42k;
+                global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> innerEdge_ZIaASDSu0gzQ5xOWppC42k;
                 try {
-                    var _y_ILacT4h8X9GZHfjQdGSAoL = global::VL.Core.CompilerServices.CollectionExtensions.AsSpan(reversed_2NrXKIpcll1QN9VVrRt6T7);
-                    for (var _idx_SwJEmtbJ1WnQNgNYcjrglE = 0; _idx_SwJEmtbJ1WnQNgNYcjrglE < _y_ILacT4h8X9GZHfjQdGSAoL.Length; _idx_SwJEmtbJ1WnQNgNYcjrglE++) {
-                        var vector2_DOQdOEN4q1cQjsQHpfBCrS = _y_ILacT4h8X9GZHfjQdGSAoL[_idx_SwJEmtbJ1WnQNgNYcjrglE];
+                    var span_ILacT4h8X9GZHfjQdGSAoL = global::VL.Core.CompilerServices.CollectionExtensions.AsSpan(reversed_2NrXKIpcll1QN9VVrRt6T7);
+                    for (var _idx_SwJEmtbJ1WnQNgNYcjrglE = 0; _idx_SwJEmtbJ1WnQNgNYcjrglE < span_ILacT4h8X9GZHfjQdGSAoL.Length; _idx_SwJEmtbJ1WnQNgNYcjrglE++) {
+                        var vector2_DOQdOEN4q1cQjsQHpfBCrS = span_ILacT4h8X9GZHfjQdGSAoL[_idx_SwJEmtbJ1WnQNgNYcjrglE];
                         // Lerp from each outer point toward the origin by t puts the inner edge at
                         // distance (1 - t) times the outer point's distance, which equals 2 *
                         // inner / outer of it.
@@ -97,10 +97,10 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
                 finally {
                     // The commit runs in finally, so the builder is finished even if the loop
                     // throws.
-                    circleSpread2_ZIaASDSu0gzQ5xOWppC42k = builder_XxUUxfK8HqcM4YOZq5YPZb.Commit();
+                    innerEdge_ZIaASDSu0gzQ5xOWppC42k = builder_XxUUxfK8HqcM4YOZq5YPZb.Commit();
                 }
                 var input_In_9F4SNakOhtxMaIs6dCb9o7 = circleSpread_6whpiZkiVNwLU4AmPFZi1I;
-                var input_In_REv4wLjEbW2PFBQXjNrl9y = circleSpread2_ZIaASDSu0gzQ5xOWppC42k;
+                var input_In_REv4wLjEbW2PFBQXjNrl9y = innerEdge_ZIaASDSu0gzQ5xOWppC42k;
                 // Groups the outer edge and the reversed inner edge, in that order. The order sets
                 // the winding of the closed outline.
                 var builder = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::System.Collections.Generic.IEnumerable<global::Stride.Core.Mathematics.Vector2>>(state_cache_S6COqL6drLYOEaNviyEFI2.__pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ, 2);
@@ -120,14 +120,14 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
                 // spreads actually differs.
                 if (this.__GetContext__().IsImmutable) {
                     __AwiT9ZEdxjUOjWCR87X28Z changed;
-                    if (global::System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2>>.Default.Equals(circleSpread2_ZIaASDSu0gzQ5xOWppC42k, state_cache_S6COqL6drLYOEaNviyEFI2.__cp_BOkpZFBIJE9QDJZhJMY6u9) && global::System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<global::System.Collections.Generic.IEnumerable<global::Stride.Core.Mathematics.Vector2>>>.Default.Equals(input_In_OI84drJUOuXOMVvXsgaJmQ, state_cache_S6COqL6drLYOEaNviyEFI2.__pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ))
+                    if (global::System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2>>.Default.Equals(innerEdge_ZIaASDSu0gzQ5xOWppC42k, state_cache_S6COqL6drLYOEaNviyEFI2.__cp_BOkpZFBIJE9QDJZhJMY6u9) && global::System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<global::System.Collections.Generic.IEnumerable<global::Stride.Core.Mathematics.Vector2>>>.Default.Equals(input_In_OI84drJUOuXOMVvXsgaJmQ, state_cache_S6COqL6drLYOEaNviyEFI2.__pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ))
                         changed = state_cache_S6COqL6drLYOEaNviyEFI2;
                     else
-                        changed = new __AwiT9ZEdxjUOjWCR87X28Z(state_cache_S6COqL6drLYOEaNviyEFI2){__cp_BOkpZFBIJE9QDJZhJMY6u9 = circleSpread2_ZIaASDSu0gzQ5xOWppC42k, __pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ = input_In_OI84drJUOuXOMVvXsgaJmQ};
+                        changed = new __AwiT9ZEdxjUOjWCR87X28Z(state_cache_S6COqL6drLYOEaNviyEFI2){__cp_BOkpZFBIJE9QDJZhJMY6u9 = innerEdge_ZIaASDSu0gzQ5xOWppC42k, __pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ = input_In_OI84drJUOuXOMVvXsgaJmQ};
                     state_cache_S6COqL6drLYOEaNviyEFI2 = changed;
                 }
                 else {
-                    state_cache_S6COqL6drLYOEaNviyEFI2.__cp_BOkpZFBIJE9QDJZhJMY6u9 = circleSpread2_ZIaASDSu0gzQ5xOWppC42k;
+                    state_cache_S6COqL6drLYOEaNviyEFI2.__cp_BOkpZFBIJE9QDJZhJMY6u9 = innerEdge_ZIaASDSu0gzQ5xOWppC42k;
                     state_cache_S6COqL6drLYOEaNviyEFI2.__pin_group_Input_In_OI84drJUOuXOMVvXsgaJmQ = input_In_OI84drJUOuXOMVvXsgaJmQ;
                 }
                 var result = global::System.ValueTuple.Create(addPoly_SdIcKrD3Sywbo8WQ1m5v0a);
@@ -214,9 +214,8 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers {
             var try_updatedRegion_DXOVcC5rA5EN1DyTpMU3ms = try_p_DXOVcC5rA5EN1DyTpMU3ms.Update(try_customRegion_DXOVcC5rA5EN1DyTpMU3ms, try_EnterTry_DXOVcC5rA5EN1DyTpMU3ms, try_ForceRecreate_DXOVcC5rA5EN1DyTpMU3ms, out var try_recreated_DXOVcC5rA5EN1DyTpMU3ms, out var try_disposed_DXOVcC5rA5EN1DyTpMU3ms, out var try_exceptionLocation_DXOVcC5rA5EN1DyTpMU3ms, out var try_exception_DXOVcC5rA5EN1DyTpMU3ms);
             // Index 0 is the only output declared for the region.
             var output_PathLayer_sLw8NEcNXxvNbLu6UYhY3I = (global::_VL_Skia_.Graphics.Skia.Layers.PathLayer_C)((global::System.Collections.Generic.IReadOnlyList<object>)try_customRegion_DXOVcC5rA5EN1DyTpMU3ms.OutputValues)[0];
-            var float32_XJ5uJG1xP18QaiE3OJah5u = output_PathLayer_sLw8NEcNXxvNbLu6UYhY3I;
             var transformSRT_p_RqFKHMaHaE8PNCUV8QF9KO = __p_RqFKHMaHaE8PNCUV8QF9KO;
-            var input_Data_vfrCABP0JoUOo70ON8k0Rh = float32_XJ5uJG1xP18QaiE3OJah5u;
+            var input_Data_vfrCABP0JoUOo70ON8k0Rh = output_PathLayer_sLw8NEcNXxvNbLu6UYhY3I;
             var input_Scaling_asaqi6pnWnYLr4nIXF8pWk = __v_CF2hrUQhdAZOhxqW7nqDv1;
             var input_Phase_Ly7fXfJpEK0MxjWQeJfM5U = Phase_In;
             var input_Position_t8S4DQROg2ROk78uc5XA2n = Position_In;
