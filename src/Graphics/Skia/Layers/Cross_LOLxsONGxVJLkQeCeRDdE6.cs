@@ -66,7 +66,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers
                     __state__.__p_Lm7V2D0OVa3NRlb2X65GVp = global::_VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g.Create(Node_Context.CreateSubContext("GLXh8XFyKsQOWYYQSudpil", "Lm0Z7J1REc0BSfr5E49KUc"));
                     __state__.__p_A1onOVGT5A3ODfNCCHIjxk = global::_VL_Skia_.Graphics.Skia.Transform.TransformSRT_Oc7C6Oc4qP6M6mhsHRSy9b.Create(Node_Context.CreateSubContext("GLXh8XFyKsQOWYYQSudpil", "A1uxVPMA3I1AEcUTFYAofv"));
                 }
-                var LinearSpread_954_Output = __slot_GC3emRrSjNSP9Y0nIWIUBH;
+                var LoopOnCondition_342_Rotations = __slot_GC3emRrSjNSP9Y0nIWIUBH;
                 var LinearSpread_954 = __state__.__p_ImFf1ydcQbIOtlmA91foru;
                 var LinearSpread_954_Center = 0f;
                 var LinearSpread_954_Alignment = __v_VdVBy0Xz7tjPMgxEcDFT21;
@@ -110,7 +110,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers
                     // always makes exactly two transformed copies of the same line. The first
                     // keeps rotation 0 and the second takes 0.25, which the cross relies on as its
                     // quarter turn. Adding entries to that spread adds more arms.
-                    var span = VL.Core.CompilerServices.CollectionExtensions.AsSpan(LinearSpread_954_Output);
+                    var span = VL.Core.CompilerServices.CollectionExtensions.AsSpan(LoopOnCondition_342_Rotations);
                     for (int i = 0; i < span.Length; i++)
                     {
                         var __element_344 = span[i];
