@@ -34,8 +34,7 @@ namespace _VL_Addons_Skia_
         /// </summary>
         public static void CreateDefault(out global::_VL_Addons_Skia_.Graphics.Skia.Layers.RoundRectangle_Bounds_Radii_C Output_Out)
             {
-            var createResult = global::_VL_Addons_Skia_.Graphics.Skia.Layers.RoundRectangle_Bounds_Radii_C.CreateDefault();
-            Output_Out = createResult;
+            Output_Out = global::_VL_Addons_Skia_.Graphics.Skia.Layers.RoundRectangle_Bounds_Radii_C.CreateDefault();
             }
         }
     }

@@ -206,7 +206,7 @@ namespace _VL_Addons_Skia_.Graphics.Skia.Layers
         /// <summary>
         /// Shallow copy: the new instance shares the same child node objects with the original.
         /// </summary>
-        public RoundRectangle_Radii_JoRTwSUeVqzOI37V5HxxJL(RoundRectangle_Radii_JoRTwSUeVqzOI37V5HxxJL other) : base((VL.Core.PatchedObject)other)
+        public RoundRectangle_Radii_JoRTwSUeVqzOI37V5HxxJL(RoundRectangle_Radii_JoRTwSUeVqzOI37V5HxxJL other) : base(other)
         {
             __p_TrTf4PA1OVEOKzo6fV8M3z = other.__p_TrTf4PA1OVEOKzo6fV8M3z;
             __p_Kgw71YfzTHsMAPKTgWYryh = other.__p_Kgw71YfzTHsMAPKTgWYryh;
